@@ -167,6 +167,7 @@ public class LevelManager : MonoBehaviour {
 	public void Updatehealth(int helth)
 	{
 		PlayerHealth = PlayerHealth - helth;
+		playerH = PlayerHealth;
 		bar.size = PlayerHealth/100.0f;
 	}
 	
@@ -251,12 +252,12 @@ public class LevelManager : MonoBehaviour {
         totaltargets = targets;
         totalTime = timeRemaining;
         timeRemaining = 150f;
-		scorePoints = prevScore;
         Setscore();
         playerH = PlayerStartHealth;
 		playerMH = PlayerMaxHealth;
 		lives = StartAmountOfLives;
         prevScore = PlayerPrefs.GetInt("TotalScore");
+		scorePoints = prevScore;
         // These hard-coded bounds require WildAnimal to hold at least 39 entries, Canvases 9,
         // targettext 16, Images and StartImages 10, and gameplayobj 50. A shorter array throws
         // IndexOutOfRangeException at startup.
@@ -653,18 +654,18 @@ public class LevelManager : MonoBehaviour {
             Cam2.transform.LookAt(OurPlayer.transform.position);
             Cam2.transform.RotateAround(OurPlayer.transform.position, new Vector3(0.0f, 1.0f, 0.0f), Time.deltaTime * 5.0f);
         }
-        	// This branch has no latch, unlike the fail branch below, so it starts a new coroutine
-        	// every frame while levelDecsion is 1.
-        	if (levelDecsion==1)
+        	// completed, set by MarkLevelCompleted, makes sure the win coroutine starts only once.
+        	if (levelDecsion==1 && !completed)
 			{
 				StartCoroutine(WaitThreeSeconds());
-				
+				MarkLevelCompleted();
 			}
-			// levelfailed makes sure the fail coroutine, and with it the ad, starts only once per
-			// level.
+			// levelfailed makes sure the fail coroutine, the fail sound and the ad start only once
+			// per level.
 			if(levelDecsion==0 && !levelfailed)
 			{
 				StartCoroutine(WaitTwoSeconds());
+				Play_FAil();
                 levelfailed = true;
 			}
 		
@@ -704,14 +705,14 @@ public class LevelManager : MonoBehaviour {
 		}
          timeConsumed = (totalTime - timeRemaining);
 		// This check shares Canvases[5] with the health warning and runs after it. When more than
-		// 15 seconds remain, it hides the canvas even if health is low.
+		// 15 seconds remain, it hides the canvas only if health does not call for it.
 		if(timeRemaining <= 15 && timeRemaining > 10)
 		{
 			
 			Canvases[5].GetComponent<Canvas>();
 			Canvases[5].enabled = true;
 		}
-		else if(timeRemaining > 15)
+		else if(timeRemaining > 15 && playerH > 20)
 		{
 			Canvases[5].GetComponent<Canvas>();
 			Canvases[5].enabled = false;
@@ -1135,8 +1136,9 @@ public class LevelManager : MonoBehaviour {
                 }
                 Play_WIN();
                 PlayerPrefs.SetInt("TotalScore", scorePoints);
-                PlayerPrefs.SetString("Missionrs", "M5");
+                PlayerPrefs.SetString("Missionrs", "M6");
                 curMissions = PlayerPrefs.GetString("Missionrs");
+                m2var = true;
             }
         }
         /*********************************/
@@ -1417,6 +1419,7 @@ public class LevelManager : MonoBehaviour {
                 PlayerPrefs.SetInt("TotalScore", scorePoints);
                 PlayerPrefs.SetString("Missionrs", "M10");
                 curMissions = PlayerPrefs.GetString("Missionrs");
+                m2var = false;
 
             }
         }
@@ -1427,6 +1430,7 @@ public class LevelManager : MonoBehaviour {
         /********************************/
         if (curMissions == "M10")
         {
+            targettext[15].text = targets.ToString();
             Images[9].SetActive(true);
             Images[8].SetActive(false);
             StartImages[9].SetActive(true);
@@ -1474,6 +1478,7 @@ public class LevelManager : MonoBehaviour {
                 PlayerPrefs.SetInt("TotalScore", scorePoints);
                 PlayerPrefs.SetString("Missionrs", "M11");
                 curMissions = PlayerPrefs.GetString("Missionrs");
+                m2var = false;
             }
         }
 
