@@ -113,21 +113,14 @@ namespace UnityEngine
     public sealed class Transform : Component
     {
         public Vector3 position { get; set; }
-        public Vector3 forward { get; private set; } = new Vector3(0f, 0f, 1f);
 
-        public void LookAt(Vector3 worldPosition)
-        {
-            var d = worldPosition - position;
-            var length = (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
-            if (length > 0f)
-                forward = new Vector3(d.x / length, d.y / length, d.z / length);
-        }
+        /// <summary>Turns to face the point; nothing is drawn here, so only the call is kept.</summary>
+        public void LookAt(Vector3 worldPosition) { }
 
-        /// <summary>Turns the position and facing around the axis through point by angle degrees.</summary>
+        /// <summary>Turns the position around the axis through point by angle degrees.</summary>
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             position = point + Rotate(position - point, axis, angle);
-            forward = Rotate(forward, axis, angle);
         }
 
         static Vector3 Rotate(Vector3 v, Vector3 axis, float angle)
