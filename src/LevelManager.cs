@@ -247,11 +247,11 @@ public class LevelManager : MonoBehaviour {
 		congscore = 0;
 		failscore = 0;
         playerH = PlayerHealth;
-        // totalTime is captured from timeRemaining before the countdown is set to 150, so the
-        // order of these two lines decides what timeConsumed measures against.
+        // totalTime is captured from timeRemaining after the countdown is set to 150, so
+        // timeConsumed measures the time taken against the full countdown.
         totaltargets = targets;
-        totalTime = timeRemaining;
         timeRemaining = 150f;
+        totalTime = timeRemaining;
         Setscore();
         playerH = PlayerStartHealth;
 		playerMH = PlayerMaxHealth;
@@ -569,11 +569,12 @@ public class LevelManager : MonoBehaviour {
         soundPlayed = false;
     }
     /// <summary>
-    /// Mission intro. It shows Canvases[4] for 3 scaled seconds, then restores normal time and the
-    /// player camera. It does not hide Canvases[4].
+    /// Mission intro. It starts the mission's 150-second countdown, shows Canvases[4] for 3 scaled
+    /// seconds, then restores normal time and the player camera. It does not hide Canvases[4].
     /// </summary>
     private IEnumerator startM1()
     {
+        timeRemaining = 150f;
         Canvases[4].enabled = true;
 		yield return new WaitForSeconds(3);
         Time.timeScale = 1f;
@@ -601,6 +602,7 @@ public class LevelManager : MonoBehaviour {
     /// </summary>
     private IEnumerator startM2()
     {
+        timeRemaining = 150f;
         Canvases[7].enabled = true;
         yield return new WaitForSeconds(3);
         Cam2.enabled = false;

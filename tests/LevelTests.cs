@@ -73,6 +73,7 @@ public class LevelTests
     public void M1IsWonByItsCatchesAndM2IsSetUpInTheSameSession()
     {
         var level = LaunchAt(null);
+        Scene.Run(140f);
         Catch(level, "fox");
         Assert.Equal("1", level.targettext[0].text);
         Assert.Equal("M1", level.curMissions);
@@ -84,6 +85,7 @@ public class LevelTests
         Assert.Equal(new[] { 6, 7, 8, 27, 28, 29 }, Active(level.gameplayobj));
         Assert.Equal(new[] { 1 }, Active(level.Images));
         Assert.Equal((0, 0), (level.targets, level.targets1));
+        Assert.Equal(1f, level.fuel.size, 2);
     }
 
     [Fact]
