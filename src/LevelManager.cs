@@ -291,7 +291,7 @@ public class LevelManager : MonoBehaviour {
         //Missions
 		if (curMissions == "M1")
 		{
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[0].SetActive(true);
             StartImages[0].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -307,7 +307,7 @@ public class LevelManager : MonoBehaviour {
         {
             Cam2.enabled = false;
             Cam1.enabled = true;
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             StartImages[1].SetActive(true);
             Images[1].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -327,7 +327,7 @@ public class LevelManager : MonoBehaviour {
             targettext[4].enabled = true;
             Images[2].SetActive(true);
             StartImages[2].SetActive(true);
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             gameplayobj[0].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
             gameplayobj[0].SetActive(true);
@@ -336,7 +336,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M4")
         {
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[3].SetActive(true);
             StartImages[3].SetActive(true);
             gameplayobj[30].SetActive(true);
@@ -359,7 +359,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M5")
         {
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[4].SetActive(true);
             StartImages[4].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -382,7 +382,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M6")
         {
-			StartCoroutine(startM1());
+			StartCoroutine(startMission());
             Images[5].SetActive(true);
             StartImages[5].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -399,7 +399,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M7")
         {
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[6].SetActive(true);
             StartImages[6].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -416,7 +416,7 @@ public class LevelManager : MonoBehaviour {
         }
         if(curMissions=="M8")
         {
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[7].SetActive(true);
             StartImages[7].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -433,7 +433,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M9")
         {
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[8].SetActive(true);
             StartImages[8].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -441,7 +441,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M10")
         {
-            StartCoroutine(startM1());
+            StartCoroutine(startMission());
             Images[9].SetActive(true);
             StartImages[9].SetActive(true);
             targets = 0; targets1 = 0; targets2 = 0;
@@ -449,7 +449,7 @@ public class LevelManager : MonoBehaviour {
         }
         if (curMissions == "M11")
         {
-			StartCoroutine(startM2());          
+			StartCoroutine(startM11());          
             targets = 0; targets1 = 0; targets2 = 0;
             PlayerPrefs.SetInt("TotalScore", scorePoints);
         }
@@ -502,7 +502,7 @@ public class LevelManager : MonoBehaviour {
     /// Canvases[1] and freezes time. WaitForSeconds uses scaled time, so it must finish before
     /// timeScale reaches 0.
     /// </summary>
-    private IEnumerator WaitThreeSeconds()
+    private IEnumerator ShowWinScreen()
     {
 		Cam1.enabled = false;
 		Cam2.enabled = true;
@@ -515,7 +515,7 @@ public class LevelManager : MonoBehaviour {
     /// time, then shows an ad on an Android device. If no Unity ad is ready, it falls back to
     /// LeadBoltWrapper.
     /// </summary>
-    private IEnumerator WaitTwoSeconds()
+    private IEnumerator ShowFailScreen()
     {
 		Cam1.enabled = false;
 		Cam2.enabled = true;
@@ -548,7 +548,7 @@ public class LevelManager : MonoBehaviour {
             StartCoroutine("waitSeconds");
         }
     }
-    private void Play_FAil()
+    private void Play_FAIL()
     {
         audio.Stop();
         if (!audio.isPlaying)
@@ -572,7 +572,7 @@ public class LevelManager : MonoBehaviour {
     /// Mission intro. It starts the mission's 150-second countdown, shows Canvases[4] for 3 scaled
     /// seconds, then restores normal time and the player camera. It does not hide Canvases[4].
     /// </summary>
-    private IEnumerator startM1()
+    private IEnumerator startMission()
     {
         timeRemaining = 150f;
         Canvases[4].enabled = true;
@@ -598,9 +598,9 @@ public class LevelManager : MonoBehaviour {
         Canvases[8].enabled = false;
     }
     /// <summary>
-    /// M11 intro. Like startM1, but it uses Canvases[7] and hides it again afterwards.
+    /// M11 intro. Like startMission, but it uses Canvases[7] and hides it again afterwards.
     /// </summary>
-    private IEnumerator startM2()
+    private IEnumerator startM11()
     {
         timeRemaining = 150f;
         Canvases[7].enabled = true;
@@ -659,15 +659,15 @@ public class LevelManager : MonoBehaviour {
         	// completed, set by MarkLevelCompleted, makes sure the win coroutine starts only once.
         	if (levelDecsion==1 && !completed)
 			{
-				StartCoroutine(WaitThreeSeconds());
+				StartCoroutine(ShowWinScreen());
 				MarkLevelCompleted();
 			}
 			// levelfailed makes sure the fail coroutine, the fail sound and the ad start only once
 			// per level.
 			if(levelDecsion==0 && !levelfailed)
 			{
-				StartCoroutine(WaitTwoSeconds());
-				Play_FAil();
+				StartCoroutine(ShowFailScreen());
+				Play_FAIL();
                 levelfailed = true;
 			}
 		
@@ -808,7 +808,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     WildAnimal[s1].SetActive(true);
                 }
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
@@ -865,7 +865,7 @@ public class LevelManager : MonoBehaviour {
             StartImages[1].SetActive(false);
             if (m2var)
             {
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 for (int i = 0; i < 50; i++)
                 {
                     gameplayobj[i].SetActive(false);
@@ -955,7 +955,7 @@ public class LevelManager : MonoBehaviour {
                 gameplayobj[39].SetActive(true);
                 gameplayobj[40].SetActive(true);
                 gameplayobj[41].SetActive(true);
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
@@ -1046,7 +1046,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     gameplayobj[i].SetActive(false);
                 }
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 gameplayobj[47].SetActive(true);
                 gameplayobj[48].SetActive(true);
@@ -1175,7 +1175,7 @@ public class LevelManager : MonoBehaviour {
                 gameplayobj[9].SetActive(true);
                 gameplayobj[10].SetActive(true);
                 gameplayobj[11].SetActive(true);
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
@@ -1240,7 +1240,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     gameplayobj[i].SetActive(false);
                 }
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 gameplayobj[3].SetActive(true);
                 gameplayobj[4].SetActive(true);
@@ -1327,7 +1327,7 @@ public class LevelManager : MonoBehaviour {
                 gameplayobj[6].SetActive(true);
                 gameplayobj[7].SetActive(true);
                 gameplayobj[8].SetActive(true);
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
@@ -1388,7 +1388,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     WildAnimal[s1].SetActive(true);
                 }
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 eatbar.SetActive(false);
                 questSystem.SetActive(true);
@@ -1443,7 +1443,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     WildAnimal[s1].SetActive(true);
                 }
-                StartCoroutine(startM1());
+                StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
                 eatbar.SetActive(false);
                 questSystem.SetActive(true);
@@ -1498,7 +1498,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     WildAnimal[s1].SetActive(true);
                 }
-                StartCoroutine(startM2());
+                StartCoroutine(startM11());
                 targets = 0; targets1 = 0; targets2 = 0;
                 eatbar.SetActive(false);
                 questSystem.SetActive(true);
