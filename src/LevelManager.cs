@@ -147,26 +147,26 @@ public class LevelManager : MonoBehaviour {
     /// Adds to the first mission counter. Update() calls it with 1 each time a catch flag is seen
     /// cleared.
     /// </summary>
-    public void UpdateTarget(int targ)
+    public void UpdateTarget(int count)
     {
-        targets = targets + targ;
+        targets = targets + count;
     }
-    public void UpdateTarget1(int targt)
+    public void UpdateTarget1(int count)
     {
-        targets1 = targets1 + targt;
+        targets1 = targets1 + count;
     }
-    public void UpdateTarget2(int targts)
+    public void UpdateTarget2(int count)
     {
-        targets2 = targets2 + targts;
+        targets2 = targets2 + count;
     }
     	
 	/// <summary>
 	/// Subtracts damage and redraws the bar at one percent per point. For example, 100 - 30 = 70
 	/// gives a bar size of 0.7. Negative input heals.
 	/// </summary>
-	public void Updatehealth(int helth)
+	public void Updatehealth(int damage)
 	{
-		PlayerHealth = PlayerHealth - helth;
+		PlayerHealth = PlayerHealth - damage;
 		playerH = PlayerHealth;
 		bar.size = PlayerHealth/100.0f;
 	}
@@ -175,18 +175,18 @@ public class LevelManager : MonoBehaviour {
 	/// Despite the name, this adds seconds to the mission countdown, not health. Update() clamps
 	/// the bar display through timeRemaining/150.
 	/// </summary>
-	public void Updatehealths(float helths)
+	public void Updatehealths(float seconds)
 	{		
-		timeRemaining = timeRemaining + helths;
+		timeRemaining = timeRemaining + seconds;
 	}
 	
 	/// <summary>
 	/// Adds health and copies it into the static playerH, so the death and warning checks in
 	/// Update() see the new value. There is no upper clamp against PlayerMaxHealth here.
 	/// </summary>
-	public void Updatehealthrs(int halths)
+	public void Updatehealthrs(int amount)
 	{ 
-        PlayerHealth = PlayerHealth + halths;
+        PlayerHealth = PlayerHealth + amount;
         playerH = PlayerHealth;
         bar.size = PlayerHealth / 100.0f;        
 	}
@@ -488,12 +488,12 @@ public class LevelManager : MonoBehaviour {
   /// the running total. scorePoints always mirrors prevScore after this. For example, prevScore 120
   /// plus 15 gives 135 in both.
   /// </summary>
-  public void UpdateScr(int scr)
+  public void UpdateScr(int points)
     {
-		pausescore = pausescore + scr;
-		congscore = congscore + scr;
-		failscore = failscore + scr;
-        prevScore = prevScore + scr;
+		pausescore = pausescore + points;
+		congscore = congscore + points;
+		failscore = failscore + points;
+        prevScore = prevScore + points;
         scorePoints = prevScore;
     }
 
