@@ -122,10 +122,10 @@ public class LevelManager : MonoBehaviour {
     public AudioClip soundwin;
     public AudioClip soundfail;
     /// <summary>
-    /// s1 is a field, not a local. Every WildAnimal loop reuses it, so its value after a loop is
-    /// always 39.
+    /// animalIndex is a field, not a local. Every WildAnimal loop reuses it, so its value after a
+    /// loop is always 39.
     /// </summary>
-    private int s2, s3, s1, s4;
+    private int s2, s3, animalIndex, s4;
     public Canvas[] Canvases;
     public GameObject[] WildAnimal;
 	private Rect scoreR = new Rect();
@@ -193,7 +193,7 @@ public class LevelManager : MonoBehaviour {
 
     public int levelDecsion;
     public string curMissions;
-	private bool m2var;
+	private bool setupToggle;
 	private bool soundPlayed;
     public GameObject eatbar;
     public GameObject questSystem;
@@ -261,9 +261,9 @@ public class LevelManager : MonoBehaviour {
         // These hard-coded bounds require WildAnimal to hold at least 39 entries, Canvases 9,
         // targettext 16, Images and StartImages 10, and gameplayobj 50. A shorter array throws
         // IndexOutOfRangeException at startup.
-        for (s1 = 0; s1 < 39; s1++)
+        for (animalIndex = 0; animalIndex < 39; animalIndex++)
         {
-            WildAnimal[s1].SetActive(true);
+            WildAnimal[animalIndex].SetActive(true);
         }
         for (int i = 0; i < 9; i++)
         {
@@ -732,9 +732,9 @@ public class LevelManager : MonoBehaviour {
             StartImages[0].SetActive(true);
             targettext[0].text = targets.ToString();
             targettext[1].text = targets1.ToString();
-            // The one-time setup of each mission is gated on m2var and flips it, so it runs once
-            // on entering the mission and not on later frames.
-            if (m2var)
+            // The one-time setup of each mission is gated on setupToggle and flips it, so it runs
+            // once on entering the mission and not on later frames.
+            if (setupToggle)
             {
                 
                 gameplayobj[12].SetActive(true);
@@ -747,7 +747,7 @@ public class LevelManager : MonoBehaviour {
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
                 cfpp.SetActive(true);
-                m2var = false;
+                setupToggle = false;
             }
             // Each cleared flag adds exactly one to its counter and is set back to true. More
             // catches in the same frame still count as one.
@@ -797,16 +797,16 @@ public class LevelManager : MonoBehaviour {
             targettext[3].text = targets1.ToString();
             // Entering M2 resets the whole gameplay set and respawns all animals before enabling
             // M2's own objects.
-            if (!m2var)
+            if (!setupToggle)
             {
                 for (int i = 0; i < 50; i++)
                 {
                     gameplayobj[i].SetActive(false);
                 }
 
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
@@ -819,7 +819,7 @@ public class LevelManager : MonoBehaviour {
                 gameplayobj[27].SetActive(true);
                 gameplayobj[28].SetActive(true);
                 gameplayobj[29].SetActive(true);
-                m2var = true;
+                setupToggle = true;
 
             }
             if (!horse)
@@ -863,16 +863,16 @@ public class LevelManager : MonoBehaviour {
             Images[1].SetActive(false);
             StartImages[2].SetActive(true);
             StartImages[1].SetActive(false);
-            if (m2var)
+            if (setupToggle)
             {
                 StartCoroutine(startMission());
                 for (int i = 0; i < 50; i++)
                 {
                     gameplayobj[i].SetActive(false);
                 }
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 targets = 0; targets1 = 0; targets2 = 0;
                 questSystem.SetActive(true);
@@ -881,7 +881,7 @@ public class LevelManager : MonoBehaviour {
                 gameplayobj[0].SetActive(true);
                 gameplayobj[44].SetActive(true);
 
-                m2var = false;
+                setupToggle = false;
             }
 
             // The rhino arrival flag, cleared by the layer-25 trigger, swaps the M3 objects for
@@ -930,11 +930,11 @@ public class LevelManager : MonoBehaviour {
             Images[2].SetActive(false);
             StartImages[3].SetActive(true);
             StartImages[2].SetActive(false);
-            if (!m2var)
+            if (!setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 for (int i = 0; i < 50; i++)
                 {
@@ -960,7 +960,7 @@ public class LevelManager : MonoBehaviour {
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
                 cfpp.SetActive(true);
-                m2var = true;
+                setupToggle = true;
             }
             // The fish flag (trigger layer 24) clears every gameplay object, then enables the
             // return-trip subset.
@@ -1036,11 +1036,11 @@ public class LevelManager : MonoBehaviour {
             Images[3].SetActive(false);
             StartImages[4].SetActive(true);
             StartImages[3].SetActive(false);
-            if (m2var)
+            if (setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 for (int i = 0; i < 50; i++)
                 {
@@ -1066,7 +1066,7 @@ public class LevelManager : MonoBehaviour {
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
                 cfpp.SetActive(true);
-                m2var = false;
+                setupToggle = false;
             }
             if (!fish)
             {
@@ -1140,7 +1140,7 @@ public class LevelManager : MonoBehaviour {
                 PlayerPrefs.SetInt("TotalScore", scorePoints);
                 PlayerPrefs.SetString("Missionrs", "M6");
                 curMissions = PlayerPrefs.GetString("Missionrs");
-                m2var = true;
+                setupToggle = true;
             }
         }
         /*********************************/
@@ -1156,11 +1156,11 @@ public class LevelManager : MonoBehaviour {
             Images[4].SetActive(false);
             StartImages[5].SetActive(true);
             StartImages[4].SetActive(false);
-            if (m2var)
+            if (setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 for (int i = 0; i < 50; i++)
                 {
@@ -1180,7 +1180,7 @@ public class LevelManager : MonoBehaviour {
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
                 cfpp.SetActive(true);
-                m2var = false;
+                setupToggle = false;
             }
             if (!bison)
             {
@@ -1230,11 +1230,11 @@ public class LevelManager : MonoBehaviour {
             Images[5].SetActive(false);
             StartImages[6].SetActive(true);
             StartImages[5].SetActive(false);
-            if (!m2var)
+            if (!setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 for (int i = 0; i < 50; i++)
                 {
@@ -1254,7 +1254,7 @@ public class LevelManager : MonoBehaviour {
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
                 cfpp.SetActive(true);
-                m2var = true;
+                setupToggle = true;
             }
             if (!rabbit)
             {
@@ -1308,11 +1308,11 @@ public class LevelManager : MonoBehaviour {
             Images[6].SetActive(false);
             StartImages[7].SetActive(true);
             StartImages[6].SetActive(false);
-            if (m2var)
+            if (setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 for (int i = 0; i < 50; i++)
                 {
@@ -1332,7 +1332,7 @@ public class LevelManager : MonoBehaviour {
                 questSystem.SetActive(true);
                 eatbar.SetActive(false);
                 cfpp.SetActive(true);
-                m2var = false;
+                setupToggle = false;
             }
 
             if (!fox)
@@ -1382,11 +1382,11 @@ public class LevelManager : MonoBehaviour {
             Images[7].SetActive(false);
             StartImages[8].SetActive(true);
             StartImages[7].SetActive(false);
-            if (!m2var)
+            if (!setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
@@ -1399,7 +1399,7 @@ public class LevelManager : MonoBehaviour {
                 }
                 gameplayobj[2].SetActive(true);
                 gameplayobj[46].SetActive(true);
-                m2var = true;
+                setupToggle = true;
             }
 
             // M9 is won by reaching the place that clears rhino (trigger layer 25). No counter is
@@ -1421,7 +1421,7 @@ public class LevelManager : MonoBehaviour {
                 PlayerPrefs.SetInt("TotalScore", scorePoints);
                 PlayerPrefs.SetString("Missionrs", "M10");
                 curMissions = PlayerPrefs.GetString("Missionrs");
-                m2var = false;
+                setupToggle = false;
 
             }
         }
@@ -1437,11 +1437,11 @@ public class LevelManager : MonoBehaviour {
             Images[8].SetActive(false);
             StartImages[9].SetActive(true);
             StartImages[8].SetActive(false);
-            if (!m2var)
+            if (!setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 StartCoroutine(startMission());
                 targets = 0; targets1 = 0; targets2 = 0;
@@ -1452,7 +1452,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     gameplayobj[i].SetActive(false);
                 }
-                m2var = true;
+                setupToggle = true;
             }
 
             if (!bear)
@@ -1480,7 +1480,7 @@ public class LevelManager : MonoBehaviour {
                 PlayerPrefs.SetInt("TotalScore", scorePoints);
                 PlayerPrefs.SetString("Missionrs", "M11");
                 curMissions = PlayerPrefs.GetString("Missionrs");
-                m2var = false;
+                setupToggle = false;
             }
         }
 
@@ -1492,11 +1492,11 @@ public class LevelManager : MonoBehaviour {
         {
             Images[9].SetActive(false);
             StartImages[9].SetActive(false);
-            if (!m2var)
+            if (!setupToggle)
             {
-                for (s1 = 0; s1 < 39; s1++)
+                for (animalIndex = 0; animalIndex < 39; animalIndex++)
                 {
-                    WildAnimal[s1].SetActive(true);
+                    WildAnimal[animalIndex].SetActive(true);
                 }
                 StartCoroutine(startM11());
                 targets = 0; targets1 = 0; targets2 = 0;
@@ -1507,7 +1507,7 @@ public class LevelManager : MonoBehaviour {
                 {
                     gameplayobj[i].SetActive(false);
                 }
-                m2var = true;
+                setupToggle = true;
             }
         }
     }
