@@ -654,7 +654,7 @@ public class LevelManager : MonoBehaviour {
         if(Cam2.enabled)
         {
             Cam2.transform.LookAt(OurPlayer.transform.position);
-            Cam2.transform.RotateAround(OurPlayer.transform.position, new Vector3(0.0f, 1.0f, 0.0f), Time.deltaTime * 5.0f);
+            Cam2.transform.RotateAround(OurPlayer.transform.position, Vector3.up, Time.deltaTime * 5.0f);
         }
         	// completed, set by MarkLevelCompleted, makes sure the win coroutine starts only once.
         	if (levelDecsion==1 && !completed)
@@ -688,13 +688,11 @@ public class LevelManager : MonoBehaviour {
 		// this check leaves it as it is.
 		if(playerH <= 20 && playerH > 15)
 		{
-		    Canvases[5].GetComponent<Canvas>();
 		    Canvases[5].enabled = true;
 		}
 
 		else if(playerH > 20)
 		{
-			Canvases[5].GetComponent<Canvas>();
 		    Canvases[5].enabled = false;
 		}
 		
@@ -703,20 +701,18 @@ public class LevelManager : MonoBehaviour {
 		if(timeRemaining > 0)
 		{
 			timeRemaining -= Time.deltaTime;
-			fuel.size = timeRemaining/(150.0f);
+			fuel.size = timeRemaining/150.0f;
 		}
-         timeConsumed = (totalTime - timeRemaining);
+         timeConsumed = totalTime - timeRemaining;
 		// This check shares Canvases[5] with the health warning and runs after it. When more than
 		// 15 seconds remain, it hides the canvas only if health does not call for it.
 		if(timeRemaining <= 15 && timeRemaining > 10)
 		{
 			
-			Canvases[5].GetComponent<Canvas>();
 			Canvases[5].enabled = true;
 		}
 		else if(timeRemaining > 15 && playerH > 20)
 		{
-			Canvases[5].GetComponent<Canvas>();
 			Canvases[5].enabled = false;
 		}
 
